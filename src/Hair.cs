@@ -68,10 +68,9 @@ public class Hair : MonoBehaviour
 
         if (grounded == true)
         {
-            // Text shows the value from before this frame's increment, one frame behind.
-            score.text = "Trump-anometry : " + Mathf.Round(ScoreCount);
             // Scales by frame time: with points 100, one grounded second adds 100.
             ScoreCount = ScoreCount + points * Time.deltaTime;
+            score.text = "Trump-anometry : " + Mathf.Round(ScoreCount);
             part.SetActive(true);
 
             // The 2950 step shows part3 about 50 points ahead of the 3000 switch to the super
