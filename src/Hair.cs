@@ -94,7 +94,7 @@ public class Hair : MonoBehaviour
             // shows.
             Time.timeScale = 0f;
             
-            if(HighScore2 > HighScore)
+            if(HighScore2 >= HighScore)
             {
                 highScoreText.text = "HIGHSCORE : " + HighScore2;
             }

@@ -36,10 +36,13 @@ public class JobTests
         var hair = Host.hair;
         Assert.Equal((true, 0f), (hair.Completed.activeSelf, Time.timeScale));
         Assert.Equal(("HIGHSCORE : 100", "Trump-anometry : 100"), (hair.highScoreText.text, hair.score.text));
-        Host.Load("game");
-        Host.Command("ground 30");
-        Host.Command("die");
-        Assert.Equal(("HIGHSCORE : 100", 100f), (Host.hair.highScoreText.text, PlayerPrefs.GetFloat("HIGHSCORE")));
+        foreach (var frames in new[] { "30", "60" })
+        {
+            Host.Load("game");
+            Host.Command("ground " + frames);
+            Host.Command("die");
+            Assert.Equal(("HIGHSCORE : 100", 100f), (Host.hair.highScoreText.text, PlayerPrefs.GetFloat("HIGHSCORE")));
+        }
     }
 
     [Fact]
