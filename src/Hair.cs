@@ -31,7 +31,7 @@ public class Hair : MonoBehaviour
     public float ScoreCount;
     public float HighScore;
     public float points;
-    float HighScore2;
+    float SavedHighScore;
 
     public  bool grounded;
     public  bool grounded2;
@@ -50,7 +50,7 @@ public class Hair : MonoBehaviour
         Time.timeScale = 1f;
         // Stored best is read once per scene load; the running HighScore is still 0 here, so that
         // is the fallback.
-        HighScore2 = PlayerPrefs.GetFloat("HIGHSCORE", HighScore);
+        SavedHighScore = PlayerPrefs.GetFloat("HIGHSCORE", HighScore);
     
     }
 
@@ -94,11 +94,11 @@ public class Hair : MonoBehaviour
             // shows.
             Time.timeScale = 0f;
             
-            if(HighScore2 >= HighScore)
+            if(SavedHighScore >= HighScore)
             {
-                highScoreText.text = "HIGHSCORE : " + HighScore2;
+                highScoreText.text = "HIGHSCORE : " + SavedHighScore;
             }
-            if(HighScore > HighScore2)
+            if(HighScore > SavedHighScore)
             {
                 PlayerPrefs.SetFloat("HIGHSCORE", HighScore);
                 highScoreText.text = "HIGHSCORE : " + HighScore;
