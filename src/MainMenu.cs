@@ -5,14 +5,14 @@ public class MainMenu : MonoBehaviour
     public string playgame;
     public GameObject Rule;
     public Hair hair;
-    float check;
+    float highScore;
 
     // Use this for initialization
 
     void Awake()
     {
         // GetFloat returns 0 when the key has not been saved yet.
-        check = PlayerPrefs.GetFloat("HIGHSCORE");
+        highScore = PlayerPrefs.GetFloat("HIGHSCORE");
     }
 
     /// <summary>
